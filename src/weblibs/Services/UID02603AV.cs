@@ -263,11 +263,11 @@ namespace Ixlelin.UserPanel
                 {
                     objAComponent = new WebDateBox();
                 }
-                else if (objVContexts.getValue("CDF_CODE") == "L")
+                else if (objVContexts.getValue("CDF_TP_CODE") == "L")
                 {
                     objAComponent = new WebCheckBox();
                 }
-                else if (objVContexts.getValue("CDF_CODE") == "N")
+                else if (objVContexts.getValue("CDF_TP_CODE") == "N")
                 {
                     objAComponent = new WebFloatBox();
                 }

@@ -3,6 +3,7 @@ using Ixlelin.Entity;
 using Ixlelin.Framework;
 using Dot.StreamObject;
 using System.Collections.Generic;
+using Business = Ixlelin.Framework.Business;
 namespace Ixlelin.UserPanel
 {
 	public class UID02603AM:Business.BLogic

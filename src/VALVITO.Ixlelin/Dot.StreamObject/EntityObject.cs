@@ -1,0 +1,18 @@
+using System;
+
+namespace Dot.StreamObject
+{
+	/// <summary>
+	/// エンティティの基底クラス
+	/// </summary>
+	public class EntityObject
+	{
+		private Boolean _Verified = false;
+		/// <summary>データベースから読み込んだか</summary>
+		public Boolean Verified
+		{
+			get { return _Verified; }
+			set { _Verified = value; }
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace Ixlelin.Framework.UI
+{
+	/// <summary>
+	/// テキスト入力項目
+	/// </summary>
+	public class WebTextBox : AComponent
+	{
+		private String _OnBlurEvents = "";
+		/// <summary>フォーカスを失ったときのイベント</summary>
+		public String OnBlurEvents
+		{
+			get { return _OnBlurEvents; }
+			set { _OnBlurEvents = value; }
+		}
+	}
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Text;
+using System.Web;
+using Dot.StreamObject;
+
+namespace Ixlelin.Framework.Util
+{
+	/// <summary>
+	/// 共通関数
+	/// </summary>
+	public class ZZGeneral
+	{
+		/// <summary>データベース名（appSettings の DbName）</summary>
+		public static String DbName()
+		{
+			String value = ConfigurationManager.AppSettings["DbName"];
+			return value == null ? "" : value;
+		}
+
+		/// <summary>リクエストの値（フォーム、クエリの順、なければ空文字）</summary>
+		public static String XRequest(String name)
+		{
+			if (HttpContext.Current == null)
+			{
+				return "";
+			}
+			HttpRequest request = HttpContext.Current.Request;
+			String value = request.Form[name];
+			if (value == null)
+			{
+				value = request.QueryString[name];
+			}
+			return value == null ? "" : value;
+		}
+
+		/// <summary>Base64 エンコード（UTF-8）</summary>
+		public static String Base64Encoder(String value)
+		{
+			return Convert.ToBase64String(Encoding.UTF8.GetBytes(value));
+		}
+
+		/// <summary>SQL の結果行（値はパラメータ @p0, @p1...）</summary>
+		internal static List<VContexts> Select(StreamContext Trans, String sql, params Object[] values)
+		{
+			List<String> names = new List<String>();
+			List<VContexts> rows = new List<VContexts>();
+			foreach (Object[] row in Trans.Query(sql, 0, names, new List<Object>(values)))
+			{
+				VContexts objVContexts = new VContexts();
+				for (Int32 i = 0; i < names.Count; i++)
+				{
+					objVContexts[names[i]] = Convert.ToString(row[i]);
+				}
+				rows.Add(objVContexts);
+			}
+			return rows;
+		}
+	}
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using Dot.StreamObject;
+using Ixlelin.Framework.Util;
+
+namespace Ixlelin.Framework
+{
+	/// <summary>
+	/// 画面の初期値（ZNUSRDFM）
+	/// </summary>
+	public class ZZDefault
+	{
+		private String _UID_CODE = "";
+		/// <summary>画面ID</summary>
+		public String UID_CODE
+		{
+			get { return _UID_CODE; }
+			set { _UID_CODE = value; }
+		}
+		private String _ZZLiveBlock = "";
+		/// <summary>ライブブロック</summary>
+		public String ZZLiveBlock
+		{
+			get { return _ZZLiveBlock; }
+			set { _ZZLiveBlock = value; }
+		}
+		private StreamContext _Trans = null;
+		/// <summary>トランザクション</summary>
+		public StreamContext Trans
+		{
+			get { return _Trans; }
+			set { _Trans = value; }
+		}
+		private String _ZZLOGON_ID = "";
+		/// <summary>ログオンID</summary>
+		public String ZZLOGON_ID
+		{
+			get { return _ZZLOGON_ID; }
+			set { _ZZLOGON_ID = value; }
+		}
+
+		/// <summary>ユーザーのロールの有効な初期値（なければ value）</summary>
+		public String getDefault(String column, String value)
+		{
+			List<VContexts> rows = ZZGeneral.Select(_Trans, "SELECT D.USRDF_DATA FROM ZNUSRDFM D JOIN ZNUSERTM U ON U.ROLE_CODE = D.ROLE_CODE WHERE U.LOGON_ID = @p0 AND D.UID_CODE = @p1 AND D.USRDF_CODE = @p2 AND D.ACTIVE_BIT AND D.LOGON_ID IN (@p0, 'Everyone') ORDER BY D.LOGON_ID = 'Everyone'", _ZZLOGON_ID, _UID_CODE, column);
+			return rows.Count == 0 ? value : rows[0].getValue("USRDF_DATA");
+		}
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using Dot.StreamObject;
+using Ixlelin.Framework.Util;
+
+namespace Ixlelin.Framework
+{
+	/// <summary>
+	/// 設定（ZNCFGTBM）
+	/// </summary>
+	public class ZZSetting
+	{
+		private String _ZZLOGON_ID = "";
+		/// <summary>ログオンID</summary>
+		public String ZZLOGON_ID
+		{
+			get { return _ZZLOGON_ID; }
+			set { _ZZLOGON_ID = value; }
+		}
+		private StreamContext _Trans = null;
+		/// <summary>トランザクション</summary>
+		public StreamContext Trans
+		{
+			get { return _Trans; }
+			set { _Trans = value; }
+		}
+
+		/// <summary>ユーザーのロールの有効な設定値が YES か（なければ既定値で判定）</summary>
+		public Boolean getBoolean(String VART_CODE, String value)
+		{
+			List<VContexts> rows = ZZGeneral.Select(_Trans, "SELECT C.VART_VALUE FROM ZNCFGTBM C JOIN ZNUSERTM U ON U.ROLE_CODE = C.ROLE_CODE WHERE U.LOGON_ID = @p0 AND C.VART_CODE = @p1 AND C.ACTIVE_BIT AND C.LOGON_ID IN (@p0, 'Everyone') ORDER BY C.LOGON_ID = 'Everyone'", _ZZLOGON_ID, VART_CODE);
+			if (rows.Count > 0)
+			{
+				value = rows[0].getValue("VART_VALUE");
+			}
+			return value.ToUpper() == "YES";
+		}
+	}
+}
