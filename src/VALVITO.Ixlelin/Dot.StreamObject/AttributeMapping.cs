@@ -11,21 +11,18 @@ namespace Dot.StreamObject
 	public class AttributeMapping : Attribute
 	{
 		private String _TableName = "";
-		/// <summary>テーブル名</summary>
 		public String TableName
 		{
 			get { return _TableName; }
 			set { _TableName = value; }
 		}
 		private String _ColumnName = "";
-		/// <summary>列名</summary>
 		public String ColumnName
 		{
 			get { return _ColumnName; }
 			set { _ColumnName = value; }
 		}
 		private String _Name = "";
-		/// <summary>表示用の項目名</summary>
 		public String Name
 		{
 			get { return _Name; }

@@ -26,7 +26,6 @@ namespace Dot.StreamObject
 			get { return _EntityType; }
 		}
 
-		/// <summary>最大件数（0:全件）</summary>
 		public Int32 Top
 		{
 			get { return _Top; }

@@ -8,7 +8,6 @@ namespace Dot.StreamObject
 	public class EntityObject
 	{
 		private Boolean _Verified = false;
-		/// <summary>データベースから読み込んだか</summary>
 		public Boolean Verified
 		{
 			get { return _Verified; }

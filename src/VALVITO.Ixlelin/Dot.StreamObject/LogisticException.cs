@@ -18,19 +18,16 @@ namespace Dot.StreamObject
 			_Logistic = Logistic;
 			_Refx = Refx;
 		}
-		/// <summary>項目名</summary>
 		public String Name
 		{
 			get { return _Name; }
 			set { _Name = value; }
 		}
-		/// <summary>エラーコード</summary>
 		public String Logistic
 		{
 			get { return _Logistic; }
 			set { _Logistic = value; }
 		}
-		/// <summary>参照値</summary>
 		public String Refx
 		{
 			get { return _Refx; }

@@ -20,13 +20,11 @@ namespace Dot.StreamObject
 		{
 			_Context = context;
 		}
-		/// <summary>SQL 文</summary>
 		public String CommandText
 		{
 			get { return _CommandText; }
 			set { _CommandText = value; }
 		}
-		/// <summary>最大件数（0:全件）</summary>
 		public Int32 Top
 		{
 			get { return _Top; }

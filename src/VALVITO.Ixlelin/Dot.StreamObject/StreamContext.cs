@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Configuration;
 using System.Reflection;
 using Npgsql;
@@ -11,6 +12,8 @@ namespace Dot.StreamObject
 	/// </summary>
 	public class StreamContext
 	{
+		/// <summary>appSettings（プロセスで最初に読んだ値）</summary>
+		internal static readonly NameValueCollection Settings = new NameValueCollection(ConfigurationManager.AppSettings);
 		private static Dictionary<String, List<String>> _Keys = new Dictionary<String, List<String>>();
 		private String _ConnectionString;
 		private NpgsqlConnection _Connection;
@@ -20,10 +23,9 @@ namespace Dot.StreamObject
 		/// <summary>コンストラクタ（接続文字列は appSettings[DbName]）</summary>
 		public StreamContext(String DbName)
 		{
-			_ConnectionString = ConfigurationManager.AppSettings[DbName];
+			_ConnectionString = Settings[DbName];
 		}
 
-		/// <summary>更新可能か（トランザクションを使う）</summary>
 		public Boolean Writeable
 		{
 			get { return _Writeable; }

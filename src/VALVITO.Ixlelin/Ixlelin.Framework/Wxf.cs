@@ -10,14 +10,12 @@ namespace Ixlelin.Framework
 	public class Wxf
 	{
 		private List<AttributeMapping> _Columns = new List<AttributeMapping>();
-		/// <summary>宣言された列</summary>
 		public List<AttributeMapping> Columns
 		{
 			get { return _Columns; }
 			set { _Columns = value; }
 		}
 		private List<VContexts> _Rows = new List<VContexts>();
-		/// <summary>行の一覧</summary>
 		public List<VContexts> Rows
 		{
 			get { return _Rows; }

@@ -10,21 +10,18 @@ namespace Ixlelin.Framework
 	public class XDepend
 	{
 		private String _UID_CODE = "";
-		/// <summary>画面ID</summary>
 		public String UID_CODE
 		{
 			get { return _UID_CODE; }
 			set { _UID_CODE = value; }
 		}
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }
 			set { _Trans = value; }
 		}
 		private List<VContexts> _Depends = new List<VContexts>();
-		/// <summary>連動の一覧</summary>
 		public List<VContexts> Depends
 		{
 			get { return _Depends; }

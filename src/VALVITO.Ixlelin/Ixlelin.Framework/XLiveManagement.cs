@@ -11,7 +11,6 @@ namespace Ixlelin.Framework
 	public class XLiveManagement
 	{
 		private String _DbName = "";
-		/// <summary>データベース名</summary>
 		public String DbName
 		{
 			get { return _DbName; }

@@ -10,49 +10,42 @@ namespace Ixlelin.Framework
 	public class ZZBTNS
 	{
 		private String _BTNS_CODE = "";
-		/// <summary>ボタンの組のコード</summary>
 		public String BTNS_CODE
 		{
 			get { return _BTNS_CODE; }
 			set { _BTNS_CODE = value; }
 		}
 		private String _UID_CODE = "";
-		/// <summary>画面ID</summary>
 		public String UID_CODE
 		{
 			get { return _UID_CODE; }
 			set { _UID_CODE = value; }
 		}
 		private String _BTN_CLASS_CODE = "";
-		/// <summary>ボタンの分類</summary>
 		public String BTN_CLASS_CODE
 		{
 			get { return _BTN_CLASS_CODE; }
 			set { _BTN_CLASS_CODE = value; }
 		}
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }
 			set { _Trans = value; }
 		}
 		private String _DATA_STATUS_CODE = "";
-		/// <summary>データステータス</summary>
 		public String DATA_STATUS_CODE
 		{
 			get { return _DATA_STATUS_CODE; }
 			set { _DATA_STATUS_CODE = value; }
 		}
 		private String _VIEW_STAGEU_CODE = "";
-		/// <summary>画面ステージ</summary>
 		public String VIEW_STAGEU_CODE
 		{
 			get { return _VIEW_STAGEU_CODE; }
 			set { _VIEW_STAGEU_CODE = value; }
 		}
 		private WebBTNS _BTNS = null;
-		/// <summary>ボタン（組がなければ null）</summary>
 		public WebBTNS BTNS
 		{
 			get { return _BTNS; }

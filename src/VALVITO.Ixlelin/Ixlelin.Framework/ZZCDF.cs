@@ -11,21 +11,18 @@ namespace Ixlelin.Framework
 	public class ZZCDF
 	{
 		private String _UID_CODE = "";
-		/// <summary>画面ID</summary>
 		public String UID_CODE
 		{
 			get { return _UID_CODE; }
 			set { _UID_CODE = value; }
 		}
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }
 			set { _Trans = value; }
 		}
 		private List<VContexts> _ZZCDFS = new List<VContexts>();
-		/// <summary>追加項目（ORDINAL 順）</summary>
 		public List<VContexts> ZZCDFS
 		{
 			get { return _ZZCDFS; }

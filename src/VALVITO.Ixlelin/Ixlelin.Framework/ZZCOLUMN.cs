@@ -9,14 +9,12 @@ namespace Ixlelin.Framework
 	public class ZZCOLUMN
 	{
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }
 			set { _Trans = value; }
 		}
 		private Boolean _PK_COLUMN_BIT = false;
-		/// <summary>主キーの列か</summary>
 		public Boolean PK_COLUMN_BIT
 		{
 			get { return _PK_COLUMN_BIT; }

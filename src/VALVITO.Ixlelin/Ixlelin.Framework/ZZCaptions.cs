@@ -10,7 +10,6 @@ namespace Ixlelin.Framework
 	public class ZZCaptions
 	{
 		private String _DbName = "";
-		/// <summary>データベース名</summary>
 		public String DbName
 		{
 			get { return _DbName; }

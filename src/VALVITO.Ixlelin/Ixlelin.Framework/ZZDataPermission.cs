@@ -11,35 +11,30 @@ namespace Ixlelin.Framework
 	public class ZZDataPermission
 	{
 		private String _ZZLiveBlock = "";
-		/// <summary>ライブブロック</summary>
 		public String ZZLiveBlock
 		{
 			get { return _ZZLiveBlock; }
 			set { _ZZLiveBlock = value; }
 		}
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }
 			set { _Trans = value; }
 		}
 		private String _TABLE_NAME = "";
-		/// <summary>対象テーブル</summary>
 		public String TABLE_NAME
 		{
 			get { return _TABLE_NAME; }
 			set { _TABLE_NAME = value; }
 		}
 		private String _ZZLOGON_ID = "";
-		/// <summary>ログオンID</summary>
 		public String ZZLOGON_ID
 		{
 			get { return _ZZLOGON_ID; }
 			set { _ZZLOGON_ID = value; }
 		}
 		private VContexts _ACCESS_AUTH = new VContexts();
-		/// <summary>ユーザーの SECURITY_CODE1～6 と SECURITY_RIGHT</summary>
 		public VContexts ACCESS_AUTH
 		{
 			get { return _ACCESS_AUTH; }

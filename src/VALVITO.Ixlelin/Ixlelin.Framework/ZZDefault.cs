@@ -11,28 +11,24 @@ namespace Ixlelin.Framework
 	public class ZZDefault
 	{
 		private String _UID_CODE = "";
-		/// <summary>画面ID</summary>
 		public String UID_CODE
 		{
 			get { return _UID_CODE; }
 			set { _UID_CODE = value; }
 		}
 		private String _ZZLiveBlock = "";
-		/// <summary>ライブブロック</summary>
 		public String ZZLiveBlock
 		{
 			get { return _ZZLiveBlock; }
 			set { _ZZLiveBlock = value; }
 		}
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }
 			set { _Trans = value; }
 		}
 		private String _ZZLOGON_ID = "";
-		/// <summary>ログオンID</summary>
 		public String ZZLOGON_ID
 		{
 			get { return _ZZLOGON_ID; }

@@ -8,7 +8,6 @@ namespace Ixlelin.Framework
 	public class ZZHDKeyLib
 	{
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }

@@ -10,14 +10,12 @@ namespace Ixlelin.Framework
 	public class ZZQLite
 	{
 		private List<AttributeMapping> _AttributeMappings = new List<AttributeMapping>();
-		/// <summary>問合せの列</summary>
 		public List<AttributeMapping> AttributeMappings
 		{
 			get { return _AttributeMappings; }
 			set { _AttributeMappings = value; }
 		}
 		private String _SQLStatement = "";
-		/// <summary>組み立てた SQL 文</summary>
 		public String SQLStatement
 		{
 			get { return _SQLStatement; }

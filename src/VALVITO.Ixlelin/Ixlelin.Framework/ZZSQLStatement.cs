@@ -11,35 +11,30 @@ namespace Ixlelin.Framework
 	public class ZZSQLStatement
 	{
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }
 			set { _Trans = value; }
 		}
 		private String _UID_CODE = "";
-		/// <summary>画面ID</summary>
 		public String UID_CODE
 		{
 			get { return _UID_CODE; }
 			set { _UID_CODE = value; }
 		}
 		private String _ZZLiveBlock = "";
-		/// <summary>ライブブロック</summary>
 		public String ZZLiveBlock
 		{
 			get { return _ZZLiveBlock; }
 			set { _ZZLiveBlock = value; }
 		}
 		private Int32 _Restrict = 0;
-		/// <summary>行数制限（この値未満の行数、1 以下は制限なし）</summary>
 		public Int32 Restrict
 		{
 			get { return _Restrict; }
 			set { _Restrict = value; }
 		}
 		private ZZQLite _oZZQLite = null;
-		/// <summary>問合せ</summary>
 		public ZZQLite oZZQLite
 		{
 			get { return _oZZQLite; }

@@ -11,14 +11,12 @@ namespace Ixlelin.Framework
 	public class ZZSetting
 	{
 		private String _ZZLOGON_ID = "";
-		/// <summary>ログオンID</summary>
 		public String ZZLOGON_ID
 		{
 			get { return _ZZLOGON_ID; }
 			set { _ZZLOGON_ID = value; }
 		}
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }

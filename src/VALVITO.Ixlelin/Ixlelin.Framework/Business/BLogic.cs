@@ -9,21 +9,18 @@ namespace Ixlelin.Framework.Business
 	public class BLogic
 	{
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }
 			set { _Trans = value; }
 		}
 		private String _ZZLiveBlock = "";
-		/// <summary>ライブブロック</summary>
 		public String ZZLiveBlock
 		{
 			get { return _ZZLiveBlock; }
 			set { _ZZLiveBlock = value; }
 		}
 		private String _ZZLOGON_ID = "";
-		/// <summary>ログオンID</summary>
 		public String ZZLOGON_ID
 		{
 			get { return _ZZLOGON_ID; }

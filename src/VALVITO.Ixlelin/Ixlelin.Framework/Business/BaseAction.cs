@@ -11,28 +11,24 @@ namespace Ixlelin.Framework.Business
 	public class BaseAction : IHttpHandler
 	{
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }
 			set { _Trans = value; }
 		}
 		private String _DbName = "";
-		/// <summary>データベース名</summary>
 		public String DbName
 		{
 			get { return _DbName; }
 			set { _DbName = value; }
 		}
 		private String _ZZEventArgs = "";
-		/// <summary>イベント（アクション;コード）</summary>
 		public String ZZEventArgs
 		{
 			get { return _ZZEventArgs; }
 			set { _ZZEventArgs = value; }
 		}
 		private String _ZZVIEW_STATUS_CODE = "";
-		/// <summary>画面ステータス</summary>
 		public String ZZVIEW_STATUS_CODE
 		{
 			get { return _ZZVIEW_STATUS_CODE; }

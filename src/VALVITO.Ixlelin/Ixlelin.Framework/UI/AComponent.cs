@@ -10,98 +10,84 @@ namespace Ixlelin.Framework.UI
 	public abstract class AComponent
 	{
 		private String _Name = "";
-		/// <summary>項目名（送信名）</summary>
 		public String Name
 		{
 			get { return _Name; }
 			set { _Name = value; }
 		}
 		private String _Text = "";
-		/// <summary>値</summary>
 		public String Text
 		{
 			get { return _Text; }
 			set { _Text = value; }
 		}
 		private Int32 _Length = 0;
-		/// <summary>桁数</summary>
 		public Int32 Length
 		{
 			get { return _Length; }
 			set { _Length = value; }
 		}
 		private Int32 _Height = 0;
-		/// <summary>高さ</summary>
 		public Int32 Height
 		{
 			get { return _Height; }
 			set { _Height = value; }
 		}
 		private Int32 _Decimal_Point = 0;
-		/// <summary>小数桁数</summary>
 		public Int32 Decimal_Point
 		{
 			get { return _Decimal_Point; }
 			set { _Decimal_Point = value; }
 		}
 		private String _STATUS_CODE = "";
-		/// <summary>入力可能な画面ステータス（, 区切り）または HIDDEN</summary>
 		public String STATUS_CODE
 		{
 			get { return _STATUS_CODE; }
 			set { _STATUS_CODE = value; }
 		}
 		private Boolean _Compulsory = false;
-		/// <summary>必須項目か</summary>
 		public Boolean Compulsory
 		{
 			get { return _Compulsory; }
 			set { _Compulsory = value; }
 		}
 		private String _Caption = "";
-		/// <summary>表示名</summary>
 		public String Caption
 		{
 			get { return _Caption; }
 			set { _Caption = value; }
 		}
 		private Int32 _COLSPAN = 1;
-		/// <summary>横に結合するセル数</summary>
 		public Int32 COLSPAN
 		{
 			get { return _COLSPAN; }
 			set { _COLSPAN = value; }
 		}
 		private Int32 _ROWSPAN = 1;
-		/// <summary>縦に結合するセル数</summary>
 		public Int32 ROWSPAN
 		{
 			get { return _ROWSPAN; }
 			set { _ROWSPAN = value; }
 		}
 		private Int32 _Index = 0;
-		/// <summary>並び順</summary>
 		public Int32 Index
 		{
 			get { return _Index; }
 			set { _Index = value; }
 		}
 		private Boolean _NEW_LINE = false;
-		/// <summary>改行するか</summary>
 		public Boolean NEW_LINE
 		{
 			get { return _NEW_LINE; }
 			set { _NEW_LINE = value; }
 		}
 		private Boolean _NEW_CELL = false;
-		/// <summary>新しいセルに置くか</summary>
 		public Boolean NEW_CELL
 		{
 			get { return _NEW_CELL; }
 			set { _NEW_CELL = value; }
 		}
 		private Boolean _LINE_REVEAL = false;
-		/// <summary>行を表示するか</summary>
 		public Boolean LINE_REVEAL
 		{
 			get { return _LINE_REVEAL; }

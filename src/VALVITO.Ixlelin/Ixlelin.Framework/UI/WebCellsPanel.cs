@@ -13,112 +13,96 @@ namespace Ixlelin.Framework.UI
 	public class WebCellsPanel
 	{
 		private String _ZZMUKI_EDITION = "";
-		/// <summary>エディション</summary>
 		public String ZZMUKI_EDITION
 		{
 			get { return _ZZMUKI_EDITION; }
 			set { _ZZMUKI_EDITION = value; }
 		}
 		private String _Name = "";
-		/// <summary>一覧名</summary>
 		public String Name
 		{
 			get { return _Name; }
 			set { _Name = value; }
 		}
 		private String _UID_CODE = "";
-		/// <summary>画面ID</summary>
 		public String UID_CODE
 		{
 			get { return _UID_CODE; }
 			set { _UID_CODE = value; }
 		}
 		private String _USQL_CODE = "";
-		/// <summary>問合せコード</summary>
 		public String USQL_CODE
 		{
 			get { return _USQL_CODE; }
 			set { _USQL_CODE = value; }
 		}
 		private String _STATUS_CODE = "";
-		/// <summary>行を選択できる画面ステータス</summary>
 		public String STATUS_CODE
 		{
 			get { return _STATUS_CODE; }
 			set { _STATUS_CODE = value; }
 		}
 		private Boolean _IsRender = false;
-		/// <summary>表示するか</summary>
 		public Boolean IsRender
 		{
 			get { return _IsRender; }
 			set { _IsRender = value; }
 		}
 		private String _DbName = "";
-		/// <summary>データベース名</summary>
 		public String DbName
 		{
 			get { return _DbName; }
 			set { _DbName = value; }
 		}
 		private Int32 _PageSize = 15;
-		/// <summary>1 ページの行数</summary>
 		public Int32 PageSize
 		{
 			get { return _PageSize; }
 			set { _PageSize = value; }
 		}
 		private Boolean _WxfLook_Up = false;
-		/// <summary>行をクリックで開くか</summary>
 		public Boolean WxfLook_Up
 		{
 			get { return _WxfLook_Up; }
 			set { _WxfLook_Up = value; }
 		}
 		private VContexts _VIEW_STATUS = new VContexts();
-		/// <summary>一覧の状態（PAGE：ページ）</summary>
 		public VContexts VIEW_STATUS
 		{
 			get { return _VIEW_STATUS; }
 			set { _VIEW_STATUS = value; }
 		}
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }
 			set { _Trans = value; }
 		}
 		private String _VIEW_STATUS_CODE = "";
-		/// <summary>画面ステータス</summary>
 		public String VIEW_STATUS_CODE
 		{
 			get { return _VIEW_STATUS_CODE; }
 			set { _VIEW_STATUS_CODE = value; }
 		}
 		private String _VIEW_STAGEU_CODE = "";
-		/// <summary>画面ステージ</summary>
 		public String VIEW_STAGEU_CODE
 		{
 			get { return _VIEW_STAGEU_CODE; }
 			set { _VIEW_STAGEU_CODE = value; }
 		}
 		private String _ZZEventArgs = "";
-		/// <summary>イベント</summary>
 		public String ZZEventArgs
 		{
 			get { return _ZZEventArgs; }
 			set { _ZZEventArgs = value; }
 		}
 		private String _Pointer_Value = "";
-		/// <summary>現在のデータのキー</summary>
 		public String Pointer_Value
 		{
 			get { return _Pointer_Value; }
 			set { _Pointer_Value = value; }
 		}
 		private Wxf _Wxf = new Wxf();
-		/// <summary>一覧データ</summary>
 		public Wxf Wxf
 		{
 			get { return _Wxf; }

@@ -11,28 +11,24 @@ namespace Ixlelin.Framework.UI
 	public class WebLookup : AComponent
 	{
 		private String _UGET_CODE = "";
-		/// <summary>検索画面のコード</summary>
 		public String UGET_CODE
 		{
 			get { return _UGET_CODE; }
 			set { _UGET_CODE = value; }
 		}
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }
 			set { _Trans = value; }
 		}
 		private String _DbName = "";
-		/// <summary>データベース名</summary>
 		public String DbName
 		{
 			get { return _DbName; }
 			set { _DbName = value; }
 		}
 		private WebOption _XWebOption = new WebOption();
-		/// <summary>検索する列の選択</summary>
 		public WebOption XWebOption
 		{
 			get { return _XWebOption; }

@@ -11,14 +11,12 @@ namespace Ixlelin.Framework.UI
 	public class WebOption : AComponent
 	{
 		private String _VIEW_STATUS_CODE = "";
-		/// <summary>画面ステータス</summary>
 		public String VIEW_STATUS_CODE
 		{
 			get { return _VIEW_STATUS_CODE; }
 			set { _VIEW_STATUS_CODE = value; }
 		}
 		private String _VIEW_STAGEU_CODE = "";
-		/// <summary>画面ステージ</summary>
 		public String VIEW_STAGEU_CODE
 		{
 			get { return _VIEW_STAGEU_CODE; }

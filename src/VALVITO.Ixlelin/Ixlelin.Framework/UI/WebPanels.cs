@@ -10,7 +10,6 @@ namespace Ixlelin.Framework.UI
 	public class WebPanels
 	{
 		private String _UID_CODE = "";
-		/// <summary>タブの画面ID</summary>
 		public String UID_CODE
 		{
 			get { return _UID_CODE; }

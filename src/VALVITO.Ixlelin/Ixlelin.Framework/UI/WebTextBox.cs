@@ -8,7 +8,6 @@ namespace Ixlelin.Framework.UI
 	public class WebTextBox : AComponent
 	{
 		private String _OnBlurEvents = "";
-		/// <summary>フォーカスを失ったときのイベント</summary>
 		public String OnBlurEvents
 		{
 			get { return _OnBlurEvents; }

@@ -13,70 +13,60 @@ namespace Ixlelin.Framework.UI
 	public class Window
 	{
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }
 			set { _Trans = value; }
 		}
 		private String _ZZLiveBlock = "";
-		/// <summary>ライブブロック</summary>
 		public String ZZLiveBlock
 		{
 			get { return _ZZLiveBlock; }
 			set { _ZZLiveBlock = value; }
 		}
 		private String _LOGON_LANG = "";
-		/// <summary>言語</summary>
 		public String LOGON_LANG
 		{
 			get { return _LOGON_LANG; }
 			set { _LOGON_LANG = value; }
 		}
 		private String _DbName = "";
-		/// <summary>データベース名</summary>
 		public String DbName
 		{
 			get { return _DbName; }
 			set { _DbName = value; }
 		}
 		private String _VIEW_STATUS_CODE = "";
-		/// <summary>画面ステータス</summary>
 		public String VIEW_STATUS_CODE
 		{
 			get { return _VIEW_STATUS_CODE; }
 			set { _VIEW_STATUS_CODE = value; }
 		}
 		private String _VIEW_STAGEU_CODE = "";
-		/// <summary>画面ステージ</summary>
 		public String VIEW_STAGEU_CODE
 		{
 			get { return _VIEW_STAGEU_CODE; }
 			set { _VIEW_STAGEU_CODE = value; }
 		}
 		private XStatus _WindowsStatus = new XStatus();
-		/// <summary>画面の状態</summary>
 		public XStatus WindowsStatus
 		{
 			get { return _WindowsStatus; }
 			set { _WindowsStatus = value; }
 		}
 		private String _UID_CODE = "";
-		/// <summary>画面ID</summary>
 		public String UID_CODE
 		{
 			get { return _UID_CODE; }
 			set { _UID_CODE = value; }
 		}
 		private String _Template = "";
-		/// <summary>テンプレート</summary>
 		public String Template
 		{
 			get { return _Template; }
 			set { _Template = value; }
 		}
 		private List<LogisticException> _Exceptions = new List<LogisticException>();
-		/// <summary>エラーの一覧</summary>
 		public List<LogisticException> Exceptions
 		{
 			get { return _Exceptions; }

@@ -11,28 +11,24 @@ namespace Ixlelin.Framework.UI
 	public class XForm
 	{
 		private String _UID_CODE = "";
-		/// <summary>画面ID</summary>
 		public String UID_CODE
 		{
 			get { return _UID_CODE; }
 			set { _UID_CODE = value; }
 		}
 		private String _DbName = "";
-		/// <summary>データベース名</summary>
 		public String DbName
 		{
 			get { return _DbName; }
 			set { _DbName = value; }
 		}
 		private List<AComponent> _Objects = new List<AComponent>();
-		/// <summary>項目</summary>
 		public List<AComponent> Objects
 		{
 			get { return _Objects; }
 			set { _Objects = value; }
 		}
 		private List<AComponent> _AuthObjects = new List<AComponent>();
-		/// <summary>セキュリティと監査の項目</summary>
 		public List<AComponent> AuthObjects
 		{
 			get { return _AuthObjects; }

@@ -9,21 +9,18 @@ namespace Ixlelin.Framework.UI
 	public class dbTab
 	{
 		private String _UID_CODE = "";
-		/// <summary>画面ID</summary>
 		public String UID_CODE
 		{
 			get { return _UID_CODE; }
 			set { _UID_CODE = value; }
 		}
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }
 			set { _Trans = value; }
 		}
 		private WebPanels _Panels = new WebPanels();
-		/// <summary>タブの保持する値</summary>
 		public WebPanels Panels
 		{
 			get { return _Panels; }

@@ -10,35 +10,30 @@ namespace Ixlelin.Framework.UI
 	public class dbToolbar
 	{
 		private String _BTNS_CODE = "";
-		/// <summary>ボタンの組のコード</summary>
 		public String BTNS_CODE
 		{
 			get { return _BTNS_CODE; }
 			set { _BTNS_CODE = value; }
 		}
 		private String _UID_CODE = "";
-		/// <summary>画面ID</summary>
 		public String UID_CODE
 		{
 			get { return _UID_CODE; }
 			set { _UID_CODE = value; }
 		}
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }
 			set { _Trans = value; }
 		}
 		private String _DATA_STATUS_CODE = "";
-		/// <summary>データステータス</summary>
 		public String DATA_STATUS_CODE
 		{
 			get { return _DATA_STATUS_CODE; }
 			set { _DATA_STATUS_CODE = value; }
 		}
 		private WebBTNS _XWebBTNS = new WebBTNS();
-		/// <summary>ボタン</summary>
 		public WebBTNS XWebBTNS
 		{
 			get { return _XWebBTNS; }

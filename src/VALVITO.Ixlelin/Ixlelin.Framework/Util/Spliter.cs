@@ -9,21 +9,18 @@ namespace Ixlelin.Framework.Util
 	public class Spliter
 	{
 		private Char _Separator = '|';
-		/// <summary>項目の区切り文字</summary>
 		public Char Separator
 		{
 			get { return _Separator; }
 			set { _Separator = value; }
 		}
 		private Char _Separatorb = '=';
-		/// <summary>名前と値の区切り文字</summary>
 		public Char Separatorb
 		{
 			get { return _Separatorb; }
 			set { _Separatorb = value; }
 		}
 		private Boolean _DecodeBase64 = false;
-		/// <summary>各項目を Base64 デコードするか</summary>
 		public Boolean DecodeBase64
 		{
 			get { return _DecodeBase64; }

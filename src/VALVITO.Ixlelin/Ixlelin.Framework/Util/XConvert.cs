@@ -9,14 +9,12 @@ namespace Ixlelin.Framework.Util
 	public class XConvert
 	{
 		private String _ZZLiveBlock = "";
-		/// <summary>ライブブロック</summary>
 		public String ZZLiveBlock
 		{
 			get { return _ZZLiveBlock; }
 			set { _ZZLiveBlock = value; }
 		}
 		private StreamContext _Trans = null;
-		/// <summary>トランザクション</summary>
 		public StreamContext Trans
 		{
 			get { return _Trans; }

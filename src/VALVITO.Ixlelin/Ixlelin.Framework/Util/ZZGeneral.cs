@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Text;
 using System.Web;
 using Dot.StreamObject;
@@ -15,7 +14,7 @@ namespace Ixlelin.Framework.Util
 		/// <summary>データベース名（appSettings の DbName）</summary>
 		public static String DbName()
 		{
-			String value = ConfigurationManager.AppSettings["DbName"];
+			String value = StreamContext.Settings["DbName"];
 			return value == null ? "" : value;
 		}
 
