@@ -11,6 +11,6 @@ mkdir -p run/logs run/tmp
 sleep 1
 setsid fastcgi-mono-server4 /applications=/:"$ROOT/web/" /socket=tcp:127.0.0.1:9000 /printlog > run/logs/fcgi.log 2>&1 < /dev/null &
 echo $! > run/fcgi.pid
-until ss -ltn | grep -q '127.0.0.1:9000 '; do sleep 0.2; done
+until (echo > /dev/tcp/127.0.0.1/9000) 2>/dev/null; do sleep 0.2; done
 nginx -c "$ROOT/web/nginx.conf" -p "$ROOT/run/"
 echo "http://127.0.0.1:8080/UID02603A.aspx?ZZLiveBlock=ADMIN01"

@@ -35,6 +35,15 @@ namespace Ixlelin.Tests
 		}
 
 		[Fact]
+		public void LookupSearchesChosenColumnWhenAnyColumnIsOff()
+		{
+			Exec("INSERT INTO ZNCFGTBM (ROLE_CODE, LOGON_ID, VART_CODE, VART_VALUE, ACTIVE_BIT) VALUES ('ADMIN', 'Everyone', 'ZZLOOKUP_ANY_COLUMN', 'NO', true)");
+			Assert.Contains("<select name=\"Txt_Quick_Field\"><option value=\"ZNROLETM.ROLE_CODE\">", Page());
+			Assert.DoesNotContain("<td>UXDefault</td>", Page("ZZEventArgs", "RETRIEVE;LOOKUP", "Txt_Quick_Field", "ZNROLETM.ROLE_CODE", "Txt_Quick_Lookup", "既定"));
+			Assert.Contains(CODE + "UXDefault\"", Page("ZZEventArgs", "RETRIEVE;LOOKUP", "Txt_Quick_Field", "ZNROLETM.ROLE_NAME01", "Txt_Quick_Lookup", "既定"));
+		}
+
+		[Fact]
 		public void PickupOpensGridRow()
 		{
 			String html = Page("ZZEventArgs", "RETRIEVE;PICKUP", "ZZEventOpts", B64("ROLE_CODE=UXDefault"));

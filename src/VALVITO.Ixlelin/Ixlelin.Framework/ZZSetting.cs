@@ -23,10 +23,15 @@ namespace Ixlelin.Framework
 			set { _Trans = value; }
 		}
 
-		/// <summary>ユーザーのロールの有効な設定値が YES か（なければ既定値で判定）</summary>
+		/// <summary>ユーザー（未設定ならリクエストのライブブロックのユーザー）のロールの有効な設定値が YES か（なければ既定値で判定）</summary>
 		public Boolean getBoolean(String VART_CODE, String value)
 		{
-			List<VContexts> rows = ZZGeneral.Select(_Trans, "SELECT C.VART_VALUE FROM ZNCFGTBM C JOIN ZNUSERTM U ON U.ROLE_CODE = C.ROLE_CODE WHERE U.LOGON_ID = @p0 AND C.VART_CODE = @p1 AND C.ACTIVE_BIT AND C.LOGON_ID IN (@p0, 'Everyone') ORDER BY C.LOGON_ID = 'Everyone'", _ZZLOGON_ID, VART_CODE);
+			String logon = _ZZLOGON_ID;
+			if (logon == "")
+			{
+				logon = XLiveManagement.getInstance()[ZZGeneral.XRequest("ZZLiveBlock")].getValue("LOGON_ID");
+			}
+			List<VContexts> rows = ZZGeneral.Select(_Trans, "SELECT C.VART_VALUE FROM ZNCFGTBM C JOIN ZNUSERTM U ON U.ROLE_CODE = C.ROLE_CODE WHERE U.LOGON_ID = @p0 AND C.VART_CODE = @p1 AND C.ACTIVE_BIT AND C.LOGON_ID IN (@p0, 'Everyone') ORDER BY C.LOGON_ID = 'Everyone'", logon, VART_CODE);
 			if (rows.Count > 0)
 			{
 				value = rows[0].getValue("VART_VALUE");
