@@ -51,6 +51,12 @@ namespace Dot.StreamObject
 			Add(column, "LIKE", value);
 		}
 
+		/// <summary>列が値（SQL の式）を含む条件式（大文字小文字を区別しない）</summary>
+		internal static String Contains(String column, String value)
+		{
+			return "STRPOS(UPPER(CAST(" + column + " AS TEXT)), UPPER(CAST(" + value + " AS TEXT))) > 0";
+		}
+
 		private void Add(String column, String op, Object value)
 		{
 			String name = AttributeMapping.Resolve(_EntityType, column);
@@ -74,7 +80,7 @@ namespace Dot.StreamObject
 				parameters.Add(_Values[i]);
 				if (_Operators[i] == "LIKE")
 				{
-					terms.Add("STRPOS(UPPER(CAST(" + _Columns[i] + " AS TEXT)), UPPER(CAST(" + name + " AS TEXT))) > 0");
+					terms.Add(Contains(_Columns[i], name));
 				}
 				else
 				{

@@ -38,7 +38,7 @@ namespace Ixlelin.Framework
 		/// <summary>ユーザーのロールの有効な初期値（なければ value）</summary>
 		public String getDefault(String column, String value)
 		{
-			List<VContexts> rows = ZZGeneral.Select(_Trans, "SELECT D.USRDF_DATA FROM ZNUSRDFM D JOIN ZNUSERTM U ON U.ROLE_CODE = D.ROLE_CODE WHERE U.LOGON_ID = @p0 AND D.UID_CODE = @p1 AND D.USRDF_CODE = @p2 AND D.ACTIVE_BIT AND D.LOGON_ID IN (@p0, 'Everyone') ORDER BY D.LOGON_ID = 'Everyone'", _ZZLOGON_ID, _UID_CODE, column);
+			List<VContexts> rows = ZZGeneral.RoleRows(_Trans, "ZNUSRDFM", "T.UID_CODE = @p1 AND T.USRDF_CODE = @p2 AND T.ACTIVE_BIT", _ZZLOGON_ID, _UID_CODE, column);
 			return rows.Count == 0 ? value : rows[0].getValue("USRDF_DATA");
 		}
 	}

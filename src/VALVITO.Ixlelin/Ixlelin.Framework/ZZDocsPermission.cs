@@ -26,7 +26,7 @@ namespace Ixlelin.Framework
 		/// <summary>権限があるか（ZNRIGHTM.ALLOW_権限、行がなければ false）</summary>
 		public Boolean AccessRight(String UID_CODE, String LOGON_ID, String RIGHT)
 		{
-			List<VContexts> rows = ZZGeneral.Select(_Trans, "SELECT R.* FROM ZNRIGHTM R JOIN ZNUSERTM U ON U.ROLE_CODE = R.ROLE_CODE WHERE U.LOGON_ID = @p0 AND R.UID_CODE = @p1 AND R.LOGON_ID IN (@p0, 'Everyone') ORDER BY R.LOGON_ID = 'Everyone'", LOGON_ID, UID_CODE);
+			List<VContexts> rows = ZZGeneral.RoleRows(_Trans, "ZNRIGHTM", "T.UID_CODE = @p1", LOGON_ID, UID_CODE);
 			return rows.Count > 0 && rows[0].getBoolean("ALLOW_" + RIGHT);
 		}
 	}

@@ -63,7 +63,7 @@ namespace Ixlelin.Framework
 					String column = Column(objAttributeMapping);
 					if (String.Compare(name.Trim(), column, true) == 0 || String.Compare(name.Trim(), objAttributeMapping.ColumnName, true) == 0)
 					{
-						terms.Add("STRPOS(UPPER(CAST(" + column + " AS TEXT)), UPPER('" + value.Replace("'", "''") + "')) > 0");
+						terms.Add(Condition.Contains(column, "'" + value.Replace("'", "''") + "'"));
 						break;
 					}
 				}

@@ -31,7 +31,7 @@ namespace Ixlelin.Framework
 			{
 				logon = XLiveManagement.getInstance()[ZZGeneral.XRequest("ZZLiveBlock")].getValue("LOGON_ID");
 			}
-			List<VContexts> rows = ZZGeneral.Select(_Trans, "SELECT C.VART_VALUE FROM ZNCFGTBM C JOIN ZNUSERTM U ON U.ROLE_CODE = C.ROLE_CODE WHERE U.LOGON_ID = @p0 AND C.VART_CODE = @p1 AND C.ACTIVE_BIT AND C.LOGON_ID IN (@p0, 'Everyone') ORDER BY C.LOGON_ID = 'Everyone'", logon, VART_CODE);
+			List<VContexts> rows = ZZGeneral.RoleRows(_Trans, "ZNCFGTBM", "T.VART_CODE = @p1 AND T.ACTIVE_BIT", logon, VART_CODE);
 			if (rows.Count > 0)
 			{
 				value = rows[0].getValue("VART_VALUE");

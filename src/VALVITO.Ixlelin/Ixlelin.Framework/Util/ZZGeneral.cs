@@ -40,6 +40,14 @@ namespace Ixlelin.Framework.Util
 			return Convert.ToBase64String(Encoding.UTF8.GetBytes(value));
 		}
 
+		/// <summary>
+		/// ユーザー（@p0）のロールの行（ユーザー自身の行が Everyone の行より先、条件は T. で列を指す）
+		/// </summary>
+		internal static List<VContexts> RoleRows(StreamContext Trans, String table, String where, params Object[] values)
+		{
+			return Select(Trans, "SELECT T.* FROM " + table + " T JOIN ZNUSERTM U ON U.ROLE_CODE = T.ROLE_CODE WHERE U.LOGON_ID = @p0 AND T.LOGON_ID IN (@p0, 'Everyone') AND " + where + " ORDER BY T.LOGON_ID = 'Everyone'", values);
+		}
+
 		/// <summary>SQL の結果行（値はパラメータ @p0, @p1...）</summary>
 		internal static List<VContexts> Select(StreamContext Trans, String sql, params Object[] values)
 		{
