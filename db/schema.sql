@@ -49,6 +49,7 @@ INSERT INTO ZNCAPTNM VALUES
 	('UID02603A', 'btn_DELETE', '削除'), ('UID02603A', 'btn_SAVE', '保存'), ('UID02603A', 'btn_CANCEL', '取消'),
 	('UID02603A', 'btn_LOOKUP', '検索'), ('UID02603A', 'DataMiss', 'を入力してください'), ('UID02603A', 'DataExist', 'は既に存在します'),
 	('UID02603A', 'DataEOF', '最後のデータです'), ('UID02603A', 'DataBOF', '最初のデータです'), ('UID02603A', 'DataBlank', 'データがありません'),
-	('UID02603A', 'DataNotFd', 'データが見つかりません'), ('UID02603A', 'NotAccessRight', '参照権限がありません'),
+	('UID02603A', 'DataNotFd', 'データが見つかりません'), ('UID02603A', 'SystemError', 'システムエラーが発生しました'),
+	('UID02603A', 'NotAccessRight', '参照権限がありません'),
 	('UID02603A', 'NotAddnewRight', '登録権限がありません'), ('UID02603A', 'NotUpdateRight', '更新権限がありません'),
 	('UID02603A', 'NotDeleteRight', '削除権限がありません');

@@ -59,6 +59,9 @@ namespace Ixlelin.Tests
 			Assert.Contains(CODE + "UXDefault\"", html);
 			Assert.Contains("name=\"Txt_Quick_Lookup\" value=\"既定\"", html);
 			Assert.DoesNotContain("<td>ADMIN</td>", html);
+			String looked = Page("ZZEventArgs", "RETRIEVE;LOOKUP", "Txt_Quick_Lookup", "UXDef");
+			looked = looked.Substring(looked.IndexOf("name=\"ZZWebPanels\" value=\"") + 26);
+			Assert.DoesNotContain("<td>ADMIN</td>", Page("ZZEventArgs", "RETRIEVE;ACTIVETAB", "ZZWebPanels", looked.Substring(0, looked.IndexOf('"'))));
 		}
 
 		[Fact]
@@ -77,6 +80,8 @@ namespace Ixlelin.Tests
 			String html = Page("ZZVIEW_STATUS_CODE", "ADDNEW", "ZZEventArgs", "SAVE", "ZZEventStatus", "VIEW", "Txt_ZNROLETM_ROLE_CODE", "BUY");
 			Assert.Contains("ロール名 を入力してください", html);
 			Assert.Contains("name=\"ZZVIEW_STATUS_CODE\" value=\"ADDNEW\"", html);
+			Exec("DROP TABLE ZNUSRDFM");
+			Assert.Contains("システムエラーが発生しました", Page("ZZVIEW_STATUS_CODE", "ADDNEW", "ZZEventArgs", "SAVE", "ZZEventStatus", "VIEW", "Txt_ZNROLETM_ROLE_CODE", "BUY", "Txt_ZNROLETM_ROLE_NAME01", "購買"));
 		}
 
 		[Fact]

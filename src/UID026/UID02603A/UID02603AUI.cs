@@ -101,7 +101,7 @@ namespace Ixlelin.UserPanel
 										_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "ROLE_CODE";
 
 										_UID02603AV.ZZPanels["UID02603A", "lookup"] = _UID02603AV.ZZLookup;
-										_UID02603AV.ZZPanels["UID02603A", "column"] = _UID02603AV.ZZLookup;
+										_UID02603AV.ZZPanels["UID02603A", "column"] = "ROLE_CODE";
 								}
 						}
 						else if (cDefined_Code == "PICKUP")
@@ -321,6 +321,8 @@ namespace Ixlelin.UserPanel
 						// システム内エラー処理
 						catch(Exception ex)
 						{
+								this._UID02603AV.Exceptions.Add(new LogisticException("UID02603A", "SystemError", ""));
+
 								ZZTrace.Error(ZFILE_NAME , ex);
 								try
 								{
