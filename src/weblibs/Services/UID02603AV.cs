@@ -52,7 +52,7 @@ namespace Ixlelin.UserPanel
 
         private WebHideBox objDATA_VFS_UXDIR_CODE = new WebHideBox();
         private WebCaption objZNROLETM_XUID_CODE = new WebCaption();
-        private List<AComponent> _ZZCDFElect = new List<AComponent>();
+        private List<AComponent> _ZZCDFControls = new List<AComponent>();
 
         public List<LogisticException> Exceptions = new List<LogisticException>();
 
@@ -89,7 +89,7 @@ namespace Ixlelin.UserPanel
 
         public void setValue()
         {
-            _UID02603AEntity.ROLE_CODE = _Convert.ToString(((AComponent)this.objZNROLETM_ROLE_CODE).Text);
+            _UID02603AEntity.ROLE_CODE = _Convert.ToString(this.objZNROLETM_ROLE_CODE.Text);
 			if (_STATUS_DATA["IsPostBack"] == "")
 			{
 				if (ZZGeneral.XRequest("lnk_ZNROLETM_ROLE_CODE") != "")
@@ -97,28 +97,28 @@ namespace Ixlelin.UserPanel
 					_UID02603AEntity.ROLE_CODE = ZZGeneral.XRequest("lnk_ZNROLETM_ROLE_CODE");
 				}
 			}
-			_UID02603AEntity.ROLE_NAME01 = _Convert.ToString(((AComponent)this.objZNROLETM_ROLE_NAME01).Text);
+			_UID02603AEntity.ROLE_NAME01 = _Convert.ToString(this.objZNROLETM_ROLE_NAME01.Text);
 		}
 
         public void getValue()
         {
 			objWebPanels["UID02603A", "XROLE_CODE"] = _Convert.ToString(_UID02603AEntity.ROLE_CODE);
-			((AComponent)this.objZNROLETM_ROLE_CODE).Text = _Convert.ToString(_UID02603AEntity.ROLE_CODE);
-            ((AComponent)this.objZNROLETM_ROLE_NAME01).Text = _Convert.ToString(_UID02603AEntity.ROLE_NAME01);
+			this.objZNROLETM_ROLE_CODE.Text = _Convert.ToString(_UID02603AEntity.ROLE_CODE);
+            this.objZNROLETM_ROLE_NAME01.Text = _Convert.ToString(_UID02603AEntity.ROLE_NAME01);
 
 
-            ((AComponent)this.objZNROLETM_USECURITY_CODE1).Text = _UID02603AEntity.USECURITY_CODE1;
-            ((AComponent)this.objZNROLETM_USECURITY_CODE2).Text = _UID02603AEntity.USECURITY_CODE2;
-            ((AComponent)this.objZNROLETM_USECURITY_CODE3).Text = _UID02603AEntity.USECURITY_CODE3;
-            ((AComponent)this.objZNROLETM_USECURITY_CODE4).Text = _UID02603AEntity.USECURITY_CODE4;
-            ((AComponent)this.objZNROLETM_USECURITY_CODE5).Text = _UID02603AEntity.USECURITY_CODE5;
-            ((AComponent)this.objZNROLETM_USECURITY_CODE6).Text = _UID02603AEntity.USECURITY_CODE6;
-            ((AComponent)this.objZNROLETM_USECURITY_RIGHT).Text = _UID02603AEntity.USECURITY_RIGHT.ToString();
+            this.objZNROLETM_USECURITY_CODE1.Text = _UID02603AEntity.USECURITY_CODE1;
+            this.objZNROLETM_USECURITY_CODE2.Text = _UID02603AEntity.USECURITY_CODE2;
+            this.objZNROLETM_USECURITY_CODE3.Text = _UID02603AEntity.USECURITY_CODE3;
+            this.objZNROLETM_USECURITY_CODE4.Text = _UID02603AEntity.USECURITY_CODE4;
+            this.objZNROLETM_USECURITY_CODE5.Text = _UID02603AEntity.USECURITY_CODE5;
+            this.objZNROLETM_USECURITY_CODE6.Text = _UID02603AEntity.USECURITY_CODE6;
+            this.objZNROLETM_USECURITY_RIGHT.Text = _UID02603AEntity.USECURITY_RIGHT.ToString();
 
-            ((AComponent)this.objZNROLETM_UZADD_DATE).Text = _UID02603AEntity.UZADD_DATE;
-            ((AComponent)this.objZNROLETM_UZADD_USER).Text = _UID02603AEntity.UZADD_USER;
-            ((AComponent)this.objZNROLETM_UZCHG_DATE).Text = _UID02603AEntity.UZCHG_DATE;
-            ((AComponent)this.objZNROLETM_UZCHG_USER).Text = _UID02603AEntity.UZCHG_USER;
+            this.objZNROLETM_UZADD_DATE.Text = _UID02603AEntity.UZADD_DATE;
+            this.objZNROLETM_UZADD_USER.Text = _UID02603AEntity.UZADD_USER;
+            this.objZNROLETM_UZCHG_DATE.Text = _UID02603AEntity.UZCHG_DATE;
+            this.objZNROLETM_UZCHG_USER.Text = _UID02603AEntity.UZCHG_USER;
         }
 
         public void OnInit(HttpContext objHttpContext)
@@ -299,7 +299,7 @@ namespace Ixlelin.UserPanel
                 objAComponent.NEW_CELL = true;
                 objAComponent.LINE_REVEAL = false;
 
-                _ZZCDFElect.Add(objAComponent);
+                _ZZCDFControls.Add(objAComponent);
 
                 oXForm.AddObject(objAComponent);
             }
@@ -387,7 +387,7 @@ namespace Ixlelin.UserPanel
 			objZNROLETM_XUID_CODE.NEW_LINE = true;
 			objZNROLETM_XUID_CODE.Name = "Txt_ZNROLETM_XUID_CODE";
 			objZNROLETM_XUID_CODE.Caption = _Captions.Caption(UID_CODE, "lbl_XUID_CODE");
-			objZNROLETM_XUID_CODE.Text = UID_CODE.ToString();
+			objZNROLETM_XUID_CODE.Text = UID_CODE;
 
 
 			oXForm.AuthObject(objZNROLETM_XUID_CODE);
