@@ -100,7 +100,7 @@ namespace Ixlelin.UserPanel
 			objQLite.Make();
 			QueryRows objResult = new QueryRows(this.Trans);
 			objResult.CommandText = objQLite.SQLStatement;
-			objResult.Top = (10);
+			objResult.Top = 10;
 			objResult.Open();
 			Wxf wxf = new Wxf();
 			wxf.XDeclareStart();
@@ -166,22 +166,22 @@ namespace Ixlelin.UserPanel
 					{
 						if (bOrderBy == true) 
 						{
-							objCondition.GreaterThan ("ROLE_CODE", (_Entity.ROLE_CODE));
+							objCondition.GreaterThan ("ROLE_CODE", _Entity.ROLE_CODE);
 						} 
 						else 
 						{
-							objCondition.LessThan ("ROLE_CODE", (_Entity.ROLE_CODE));
+							objCondition.LessThan ("ROLE_CODE", _Entity.ROLE_CODE);
 						}
 					}
 					else
 					{
 						if (bOrderBy == true) 
 						{
-							objCondition.GreaterThan ("ROLE_CODE", (_Entity.P_DATA));
+							objCondition.GreaterThan ("ROLE_CODE", _Entity.P_DATA);
 						} 
 						else 
 						{
-							objCondition.LessThan ("ROLE_CODE", (_Entity.P_DATA));
+							objCondition.LessThan ("ROLE_CODE", _Entity.P_DATA);
 						}
 					}
 					criRetrieve.OrderBy("ROLE_CODE", bOrderBy);
@@ -191,11 +191,11 @@ namespace Ixlelin.UserPanel
 				{
 					if (bOrderBy == true) 
 					{
-						objCondition.LessThan ("ROLE_CODE", (_Entity.ROLE_CODE));
+						objCondition.LessThan ("ROLE_CODE", _Entity.ROLE_CODE);
 					} 
 					else 
 					{
-						objCondition.GreaterThan ("ROLE_CODE", (_Entity.ROLE_CODE));
+						objCondition.GreaterThan ("ROLE_CODE", _Entity.ROLE_CODE);
 					}
 					criRetrieve.OrderBy("ROLE_CODE", !bOrderBy);
 					break;
@@ -231,7 +231,7 @@ namespace Ixlelin.UserPanel
 				{
 					if (_Entity.ROLE_CODE != "") 
 					{
-						objCondition.Equals ("ROLE_CODE", (_Entity.ROLE_CODE));
+						objCondition.Equals ("ROLE_CODE", _Entity.ROLE_CODE);
 					}
 					criRetrieve.OrderBy("ROLE_CODE", bOrderBy);
 					break;
@@ -240,7 +240,7 @@ namespace Ixlelin.UserPanel
 				{
 					if (_Entity.ROLE_CODE != "") 
 					{
-						objCondition.Equals ("ROLE_CODE", (_Entity.ROLE_CODE));
+						objCondition.Equals ("ROLE_CODE", _Entity.ROLE_CODE);
 					}
 					criRetrieve.OrderBy("ROLE_CODE", bOrderBy);
 					break;
@@ -276,20 +276,20 @@ namespace Ixlelin.UserPanel
 			}
 			else
 			{
-				ZNROLETMEntity _Entity01 = _Entitys[0];
+				ZNROLETMEntity ROLE = _Entitys[0];
 				ZZTrace.IXLELIN_DEBUG_LOG = true;
-				_Entity.ROLE_CODE = _Entity01.ROLE_CODE;
-				_Entity.ROLE_NAME01 = _Entity01.ROLE_NAME01;
-				_Entity.UZADD_DATE = this._Convert.ToDateTimeString(_Entity01.ZADD_DATE);
-				_Entity.UZADD_USER = _Entity01.ZADD_USER;
-				_Entity.UZCHG_DATE = this._Convert.ToDateTimeString(_Entity01.ZCHG_DATE);
-				_Entity.UZCHG_USER = _Entity01.ZCHG_USER;
-				_Entity.USECURITY_CODE1 = _Entity01.ZSECURITY_CODE1;
-				_Entity.USECURITY_CODE2 = _Entity01.ZSECURITY_CODE2;
-				_Entity.USECURITY_CODE3 = _Entity01.ZSECURITY_CODE3;
-				_Entity.USECURITY_CODE4 = _Entity01.ZSECURITY_CODE4;
-				_Entity.USECURITY_CODE5 = _Entity01.ZSECURITY_CODE5;
-				_Entity.USECURITY_CODE6 = _Entity01.ZSECURITY_CODE6;
+				_Entity.ROLE_CODE = ROLE.ROLE_CODE;
+				_Entity.ROLE_NAME01 = ROLE.ROLE_NAME01;
+				_Entity.UZADD_DATE = this._Convert.ToDateTimeString(ROLE.ZADD_DATE);
+				_Entity.UZADD_USER = ROLE.ZADD_USER;
+				_Entity.UZCHG_DATE = this._Convert.ToDateTimeString(ROLE.ZCHG_DATE);
+				_Entity.UZCHG_USER = ROLE.ZCHG_USER;
+				_Entity.USECURITY_CODE1 = ROLE.ZSECURITY_CODE1;
+				_Entity.USECURITY_CODE2 = ROLE.ZSECURITY_CODE2;
+				_Entity.USECURITY_CODE3 = ROLE.ZSECURITY_CODE3;
+				_Entity.USECURITY_CODE4 = ROLE.ZSECURITY_CODE4;
+				_Entity.USECURITY_CODE5 = ROLE.ZSECURITY_CODE5;
+				_Entity.USECURITY_CODE6 = ROLE.ZSECURITY_CODE6;
 				_Entity.DATA_STATUS_CODE = "Verified";
 			}
 			return _Entity;
@@ -307,41 +307,41 @@ namespace Ixlelin.UserPanel
 			{
 				return _Entity;
 			}
-			ZNROLETMEntity _Entity2 = new ZNROLETMEntity();
+			ZNROLETMEntity ROLE = new ZNROLETMEntity();
 			ZZHDKeyLib oZZHDKeyLib = new ZZHDKeyLib();
 			oZZHDKeyLib.Trans = this.Trans;
-			_Entity2.ROLE_CODE = _Entity.ROLE_CODE;
-			Trans.RetrieveEntity(_Entity2);
-			if (_Entity2.Verified) 
+			ROLE.ROLE_CODE = _Entity.ROLE_CODE;
+			Trans.RetrieveEntity(ROLE);
+			if (ROLE.Verified) 
 			{
 				_Entity.Exceptions.Add(new LogisticException ("ROLE_CODE", "DataExist", _Entity.ROLE_CODE));
 				return _Entity;
 			}
-			_Entity2.ZADD_DATE = DateTime.Now;
-			_Entity2.ZADD_USER = this.ZZLOGON_ID;
+			ROLE.ZADD_DATE = DateTime.Now;
+			ROLE.ZADD_USER = this.ZZLOGON_ID;
 			_DataPermission.TABLE_NAME = "ZNROLETM";
 			_DataPermission.DataAccessRight();
-			_Entity2.ZSECURITY_CODE1 = _DataPermission.ACCESS_AUTH.getValue("SECURITY_CODE1");
-			_Entity2.ZSECURITY_CODE2 = _DataPermission.ACCESS_AUTH.getValue("SECURITY_CODE2");
-			_Entity2.ZSECURITY_CODE3 = _DataPermission.ACCESS_AUTH.getValue("SECURITY_CODE3");
-			_Entity2.ZSECURITY_CODE4 = _DataPermission.ACCESS_AUTH.getValue("SECURITY_CODE4");
-			_Entity2.ZSECURITY_CODE5 = _DataPermission.ACCESS_AUTH.getValue("SECURITY_CODE5");
-			_Entity2.ZSECURITY_CODE6 = _DataPermission.ACCESS_AUTH.getValue("SECURITY_CODE6");
-			_Entity2.ZSECURITY_RIGHT = _DataPermission.ACCESS_AUTH.getInteger("SECURITY_RIGHT");
-			_Entity.UZADD_DATE = this._Convert.ToDateTimeString(_Entity2.ZADD_DATE);
-			_Entity.UZADD_USER = _Entity2.ZADD_USER;
-			_Entity.UZCHG_DATE = this._Convert.ToDateTimeString(_Entity2.ZCHG_DATE);
-			_Entity.UZCHG_USER = _Entity2.ZCHG_USER;
-			_Entity.USECURITY_CODE1 = _Entity2.ZSECURITY_CODE1;
-			_Entity.USECURITY_CODE2 = _Entity2.ZSECURITY_CODE2;
-			_Entity.USECURITY_CODE3 = _Entity2.ZSECURITY_CODE3;
-			_Entity.USECURITY_CODE4 = _Entity2.ZSECURITY_CODE4;
-			_Entity.USECURITY_CODE5 = _Entity2.ZSECURITY_CODE5;
-			_Entity.USECURITY_CODE6 = _Entity2.ZSECURITY_CODE6;
+			ROLE.ZSECURITY_CODE1 = _DataPermission.ACCESS_AUTH.getValue("SECURITY_CODE1");
+			ROLE.ZSECURITY_CODE2 = _DataPermission.ACCESS_AUTH.getValue("SECURITY_CODE2");
+			ROLE.ZSECURITY_CODE3 = _DataPermission.ACCESS_AUTH.getValue("SECURITY_CODE3");
+			ROLE.ZSECURITY_CODE4 = _DataPermission.ACCESS_AUTH.getValue("SECURITY_CODE4");
+			ROLE.ZSECURITY_CODE5 = _DataPermission.ACCESS_AUTH.getValue("SECURITY_CODE5");
+			ROLE.ZSECURITY_CODE6 = _DataPermission.ACCESS_AUTH.getValue("SECURITY_CODE6");
+			ROLE.ZSECURITY_RIGHT = _DataPermission.ACCESS_AUTH.getInteger("SECURITY_RIGHT");
+			_Entity.UZADD_DATE = this._Convert.ToDateTimeString(ROLE.ZADD_DATE);
+			_Entity.UZADD_USER = ROLE.ZADD_USER;
+			_Entity.UZCHG_DATE = this._Convert.ToDateTimeString(ROLE.ZCHG_DATE);
+			_Entity.UZCHG_USER = ROLE.ZCHG_USER;
+			_Entity.USECURITY_CODE1 = ROLE.ZSECURITY_CODE1;
+			_Entity.USECURITY_CODE2 = ROLE.ZSECURITY_CODE2;
+			_Entity.USECURITY_CODE3 = ROLE.ZSECURITY_CODE3;
+			_Entity.USECURITY_CODE4 = ROLE.ZSECURITY_CODE4;
+			_Entity.USECURITY_CODE5 = ROLE.ZSECURITY_CODE5;
+			_Entity.USECURITY_CODE6 = ROLE.ZSECURITY_CODE6;
 			if (_Entity.ROLE_CODE != "UXDefault") 
 			{
 				QueryRows objResult = new QueryRows(this.Trans);
-				objResult.CommandText = ("SELECT * FROM ZNUSRDFM WHERE ROLE_CODE='UXDefault' AND LOGON_ID='Everyone' AND UID_CODE NOT IN (SELECT UID_CODE FROM ZNUSRDFM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')");
+				objResult.CommandText = "SELECT * FROM ZNUSRDFM WHERE ROLE_CODE='UXDefault' AND LOGON_ID='Everyone' AND UID_CODE NOT IN (SELECT UID_CODE FROM ZNUSRDFM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')";
 				objResult.Open();
 				while (objResult.EOF == false) 
 				{
@@ -367,7 +367,7 @@ namespace Ixlelin.UserPanel
 				objResult.Close();
 				{
 					QueryRows objResult2 = new QueryRows(this.Trans);
-					objResult2.CommandText = ("SELECT * FROM ZNVARTBM WHERE ROLE_CODE='UXDefault' AND LOGON_ID='Everyone' AND VART_CODE NOT IN (SELECT VART_CODE FROM ZNVARTBM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')");
+					objResult2.CommandText = "SELECT * FROM ZNVARTBM WHERE ROLE_CODE='UXDefault' AND LOGON_ID='Everyone' AND VART_CODE NOT IN (SELECT VART_CODE FROM ZNVARTBM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')";
 					ZZTrace.Error(ZFILE_NAME, objResult2.CommandText);
 					objResult2.Open();
 					while (objResult2.EOF == false) 
@@ -395,7 +395,7 @@ namespace Ixlelin.UserPanel
 				}
 				{
 					QueryRows objResult3 = new QueryRows(this.Trans);
-					objResult3.CommandText = ("SELECT * FROM ZNCFGTBM WHERE VART_CLASS_CODE='USR' AND LOGON_ID='Everyone' AND ROLE_CODE='UXDefault' AND VART_CODE NOT IN (SELECT VART_CODE FROM ZNCFGTBM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')");
+					objResult3.CommandText = "SELECT * FROM ZNCFGTBM WHERE VART_CLASS_CODE='USR' AND LOGON_ID='Everyone' AND ROLE_CODE='UXDefault' AND VART_CODE NOT IN (SELECT VART_CODE FROM ZNCFGTBM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')";
 					ZZTrace.Error(ZFILE_NAME, objResult3.CommandText);
 					objResult3.Open();
 					while (objResult3.EOF == false) 
@@ -426,7 +426,7 @@ namespace Ixlelin.UserPanel
 				}
 				{
 					QueryRows objResult4 = new QueryRows(this.Trans);
-					objResult4.CommandText = ("SELECT * FROM ZNRIGHTM WHERE ROLE_CODE='UXDefault' AND LOGON_ID='Everyone' AND UID_CODE NOT IN (SELECT UID_CODE FROM ZNRIGHTM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')");
+					objResult4.CommandText = "SELECT * FROM ZNRIGHTM WHERE ROLE_CODE='UXDefault' AND LOGON_ID='Everyone' AND UID_CODE NOT IN (SELECT UID_CODE FROM ZNRIGHTM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')";
 					objResult4.Open();
 					while (objResult4.EOF == false) 
 					{
@@ -452,9 +452,9 @@ namespace Ixlelin.UserPanel
 					objResult4.Close();
 				}
 			}
-			_Entity2.ROLE_CODE = _Entity.ROLE_CODE;
-			_Entity2.ROLE_NAME01 = _Entity.ROLE_NAME01;
-			Trans.SaveChanges (_Entity2);
+			ROLE.ROLE_CODE = _Entity.ROLE_CODE;
+			ROLE.ROLE_NAME01 = _Entity.ROLE_NAME01;
+			Trans.SaveChanges (ROLE);
 			_Entity.DATA_STATUS_CODE = "Verified";
 			return _Entity;
 		}
@@ -477,20 +477,20 @@ namespace Ixlelin.UserPanel
 			}
 			objRetrieveEntity = new CriteriaRetrieve(typeof(ZNROLETMEntity));
 			objCondition = objRetrieveEntity.NewCondition();
-			objCondition.Equals ("ROLE_CODE", (_Entity.ROLE_CODE));
+			objCondition.Equals ("ROLE_CODE", _Entity.ROLE_CODE);
 			_DataPermission.UpdateCondition (objCondition);
 			EntityObject _EntityObject = Trans.RetrieveEntity(objRetrieveEntity);
 			if (_EntityObject != null) 
 			{
-				ZNROLETMEntity _Entity02 = (ZNROLETMEntity)_EntityObject;
-				if (_Entity02.Verified) 
+				ZNROLETMEntity ROLE = (ZNROLETMEntity)_EntityObject;
+				if (ROLE.Verified) 
 				{
-					_Entity02.ZCHG_DATE = DateTime.Now;
-					_Entity02.ZCHG_USER = ZZLOGON_ID;
+					ROLE.ZCHG_DATE = DateTime.Now;
+					ROLE.ZCHG_USER = ZZLOGON_ID;
 					if (_Entity.ROLE_CODE != "UXDefault") 
 					{
 						QueryRows objResult = new QueryRows(this.Trans);
-						objResult.CommandText = ("SELECT * FROM ZNUSRDFM WHERE ROLE_CODE='UXDefault' AND LOGON_ID='Everyone' AND UID_CODE NOT IN (SELECT UID_CODE FROM ZNUSRDFM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')");
+						objResult.CommandText = "SELECT * FROM ZNUSRDFM WHERE ROLE_CODE='UXDefault' AND LOGON_ID='Everyone' AND UID_CODE NOT IN (SELECT UID_CODE FROM ZNUSRDFM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')";
 						objResult.Open();
 						while (objResult.EOF == false) 
 						{
@@ -516,7 +516,7 @@ namespace Ixlelin.UserPanel
 						objResult.Close();
 						{
 							QueryRows objResult2 = new QueryRows(this.Trans);
-							objResult2.CommandText = ("SELECT * FROM ZNVARTBM WHERE ROLE_CODE='UXDefault' AND LOGON_ID='Everyone' AND VART_CODE NOT IN (SELECT VART_CODE FROM ZNVARTBM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')");
+							objResult2.CommandText = "SELECT * FROM ZNVARTBM WHERE ROLE_CODE='UXDefault' AND LOGON_ID='Everyone' AND VART_CODE NOT IN (SELECT VART_CODE FROM ZNVARTBM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')";
 							ZZTrace.Error(ZFILE_NAME, objResult2.CommandText);
 							objResult2.Open();
 							while (objResult2.EOF == false) 
@@ -544,7 +544,7 @@ namespace Ixlelin.UserPanel
 						}
 						{
 							QueryRows objResult3 = new QueryRows(this.Trans);
-							objResult3.CommandText = ("SELECT * FROM ZNCFGTBM WHERE VART_CLASS_CODE='USR' AND LOGON_ID='Everyone' AND ROLE_CODE='UXDefault' AND VART_CODE NOT IN (SELECT VART_CODE FROM ZNCFGTBM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')");
+							objResult3.CommandText = "SELECT * FROM ZNCFGTBM WHERE VART_CLASS_CODE='USR' AND LOGON_ID='Everyone' AND ROLE_CODE='UXDefault' AND VART_CODE NOT IN (SELECT VART_CODE FROM ZNCFGTBM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')";
 							ZZTrace.Error(ZFILE_NAME, objResult3.CommandText);
 							objResult3.Open();
 							while (objResult3.EOF == false) 
@@ -575,7 +575,7 @@ namespace Ixlelin.UserPanel
 						}
 						{
 							QueryRows objResult4 = new QueryRows(this.Trans);
-							objResult4.CommandText = ("SELECT * FROM ZNRIGHTM WHERE ROLE_CODE='UXDefault' AND LOGON_ID='Everyone' AND UID_CODE NOT IN (SELECT UID_CODE FROM ZNRIGHTM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')");
+							objResult4.CommandText = "SELECT * FROM ZNRIGHTM WHERE ROLE_CODE='UXDefault' AND LOGON_ID='Everyone' AND UID_CODE NOT IN (SELECT UID_CODE FROM ZNRIGHTM WHERE ROLE_CODE='" + SqlLiteral(_Entity.ROLE_CODE) + "' AND LOGON_ID='Everyone')";
 							objResult4.Open();
 							while (objResult4.EOF == false) 
 							{
@@ -601,19 +601,19 @@ namespace Ixlelin.UserPanel
 							objResult4.Close();
 						}
 					}
-					_Entity02.ROLE_CODE = _Entity.ROLE_CODE;
-					_Entity02.ROLE_NAME01 = _Entity.ROLE_NAME01;
-					Trans.SaveChanges (_Entity02);
-					_Entity.UZADD_DATE = this._Convert.ToDateTimeString(_Entity02.ZADD_DATE);
-					_Entity.UZADD_USER = _Entity02.ZADD_USER;
-					_Entity.UZCHG_DATE = this._Convert.ToDateTimeString(_Entity02.ZCHG_DATE);
-					_Entity.UZCHG_USER = _Entity02.ZCHG_USER;
-					_Entity.USECURITY_CODE1 = _Entity02.ZSECURITY_CODE1;
-					_Entity.USECURITY_CODE2 = _Entity02.ZSECURITY_CODE2;
-					_Entity.USECURITY_CODE3 = _Entity02.ZSECURITY_CODE3;
-					_Entity.USECURITY_CODE4 = _Entity02.ZSECURITY_CODE4;
-					_Entity.USECURITY_CODE5 = _Entity02.ZSECURITY_CODE5;
-					_Entity.USECURITY_CODE6 = _Entity02.ZSECURITY_CODE6;
+					ROLE.ROLE_CODE = _Entity.ROLE_CODE;
+					ROLE.ROLE_NAME01 = _Entity.ROLE_NAME01;
+					Trans.SaveChanges (ROLE);
+					_Entity.UZADD_DATE = this._Convert.ToDateTimeString(ROLE.ZADD_DATE);
+					_Entity.UZADD_USER = ROLE.ZADD_USER;
+					_Entity.UZCHG_DATE = this._Convert.ToDateTimeString(ROLE.ZCHG_DATE);
+					_Entity.UZCHG_USER = ROLE.ZCHG_USER;
+					_Entity.USECURITY_CODE1 = ROLE.ZSECURITY_CODE1;
+					_Entity.USECURITY_CODE2 = ROLE.ZSECURITY_CODE2;
+					_Entity.USECURITY_CODE3 = ROLE.ZSECURITY_CODE3;
+					_Entity.USECURITY_CODE4 = ROLE.ZSECURITY_CODE4;
+					_Entity.USECURITY_CODE5 = ROLE.ZSECURITY_CODE5;
+					_Entity.USECURITY_CODE6 = ROLE.ZSECURITY_CODE6;
 					_Entity.DATA_STATUS_CODE = "Verified";
 				}
 				else
@@ -642,7 +642,7 @@ namespace Ixlelin.UserPanel
 			}
 			objRetrieveEntity = new CriteriaRetrieve(typeof(ZNROLETMEntity));
 			objCondition = objRetrieveEntity.NewCondition();
-			objCondition.Equals ("ROLE_CODE", (_Entity.ROLE_CODE));
+			objCondition.Equals ("ROLE_CODE", _Entity.ROLE_CODE);
 			_DataPermission.DeleteCondition (objCondition);
 			EntityObject _EntityObject = Trans.RetrieveEntity (objRetrieveEntity);
 			if (_EntityObject != null) 
@@ -667,7 +667,7 @@ namespace Ixlelin.UserPanel
 			}
 			return _Entity;
 		}
-		public UID02603AE UserDefine(Business.XEventArgs cMethod, UID02603AE _Entity)
+		public UID02603AE UserDefine(Business.XEventArgs objEventArgs, UID02603AE _Entity)
 		{
 			return _Entity;
 		}
