@@ -269,11 +269,11 @@ namespace Ixlelin.UserPanel
 						this._XEventArgs.STATUS_CODE = _UID02603AV.ZZVIEW_STATUS_CODE;
 						this._XEventArgs.Sender = "UID02603A";
 
-						UID02603AE td = _UID02603AM.UserDefine(this._XEventArgs, this._UID02603AV.Entity);
+						UID02603AE TRAN = _UID02603AM.UserDefine(this._XEventArgs, this._UID02603AV.Entity);
 
-						if (td.Exceptions.Count == 0)
+						if (TRAN.Exceptions.Count == 0)
 						{
-								_UID02603AV.Entity = td;
+								_UID02603AV.Entity = TRAN;
 								_UID02603AV.ZZVIEW_STATUS_CODE = _UID02603AV.ZZEventStatus;
 								_UID02603AV.ZZVIEW_STAGEU_CODE = _UID02603AV.ZZEventStage;
 
@@ -281,7 +281,7 @@ namespace Ixlelin.UserPanel
 						}
 
 						// エラーリストを更新
-						_UID02603AV.Exceptions = td.Exceptions;
+						_UID02603AV.Exceptions = TRAN.Exceptions;
 
 				}
 
