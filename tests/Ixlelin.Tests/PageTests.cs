@@ -15,6 +15,7 @@ namespace Ixlelin.Tests
 		{
 			String html = Page();
 			Assert.Contains(CODE + "ADMIN\"", html);
+			Assert.False(Dot.StreamObject.ZZTrace.IXLELIN_DEBUG_LOG);
 			Assert.Contains("<td>UXDefault</td><td>既定値</td>", html);
 			Assert.Contains(CODE + "UXDefault\"", Page("lnk_ZNROLETM_ROLE_CODE", "UXDefault"));
 		}

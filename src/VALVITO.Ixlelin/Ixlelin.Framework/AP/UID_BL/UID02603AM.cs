@@ -291,6 +291,7 @@ namespace Ixlelin.UserPanel
 				_Entity.USECURITY_CODE5 = ROLE.ZSECURITY_CODE5;
 				_Entity.USECURITY_CODE6 = ROLE.ZSECURITY_CODE6;
 				_Entity.DATA_STATUS_CODE = "Verified";
+				ZZTrace.IXLELIN_DEBUG_LOG = false;
 			}
 			return _Entity;
 		}
